@@ -6,6 +6,28 @@ namespace BTMShell
     using System.Runtime.InteropServices;
     using stdole;
 
+    public enum BT_BPP_FORMAT
+    {
+    }
+
+    public enum BT_LR_BLUETOOTH_STATE
+    {
+    }
+
+    public enum BT_LR_PROFILE_CLASS
+    {
+    }
+
+    [ComImport, Guid("D03A344F-C1A4-44BC-AE9C-ABAAA0D0C743")]
+    public interface CBTFTPFolderCollection : IBTFTPFolderCollection
+    {
+    }
+
+    [ComImport, CoClass(typeof(CBTPhonebookRestoreStreamClass)), Guid("0000000C-0000-0000-C000-000000000046")]
+    public interface CBTPhonebookRestoreStream : IStream
+    {
+    }
+
     [Guid("C065DD25-FAAA-4858-A87F-A23FB176A344")]
     [ComImport]
     [TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
@@ -35,6 +57,11 @@ namespace BTMShell
         public virtual extern void Clone([Out, MarshalAs(UnmanagedType.Interface)] out IStream ppstm);
     }
 
+    [ComImport, CoClass(typeof(CBTRunDllHelperClass)), Guid("85EF9722-B2A0-48C3-8A4E-2048CB9CD111")]
+    public interface CBTRunDllHelper : IBTRunDllHelper
+    {
+    }
+
     [Guid("3E1B71FB-E22D-45E0-A441-801089CF8548")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FAggregatable), ClassInterface(ClassInterfaceType.None)]
     [ComImport]
@@ -42,6 +69,11 @@ namespace BTMShell
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void StartVDPPlayer([In] object[] pAddress);
+    }
+
+    [ComImport, CoClass(typeof(CBTSyncHelperClass)), Guid("32FFBE3B-413C-4051-8683-16D8DCA52272")]
+    public interface CBTSyncHelper : IBTSyncHelper
+    {
     }
 
     [ClassInterface(ClassInterfaceType.None), Guid("F58BA41A-4E86-4005-8408-E57EE951C1E7")]
@@ -58,6 +90,11 @@ namespace BTMShell
         public virtual extern void StartPBAPBackupEx([In] object[] RemoteDeviceAddress, [In] byte remoteServiceChannelNumber, [In] byte supportedPbapStorages);
     }
 
+    [ComImport, CoClass(typeof(CBTThumbnailEncoderClass)), Guid("CB325A9E-C97C-4076-BD81-5678B0D55A1F")]
+    public interface CBTThumbnailEncoder : IBTThumbnailEncoder
+    {
+    }
+
     [TypeLibType(TypeLibTypeFlags.FCanCreate), ComImport, Guid("373E6B91-19DC-409E-AFEA-AD5F4A8C3DF9"), ClassInterface(ClassInterfaceType.None)]
     public class CBTThumbnailEncoderClass : IBTThumbnailEncoder, CBTThumbnailEncoder
     {
@@ -67,11 +104,21 @@ namespace BTMShell
         public virtual extern void ConvertJPEGToBMP([In, MarshalAs(UnmanagedType.Interface)] IStream pStream, [MarshalAs(UnmanagedType.Interface), ComAliasName("stdole.IPictureDisp")] out IPictureDisp ppPicture);
     }
 
+    [ComImport, CoClass(typeof(CBTThumbnailGeneratorClass)), Guid("12C98A01-B30C-4068-B061-2733603F9939")]
+    public interface CBTThumbnailGenerator : IBTThumbnailGenerator
+    {
+    }
+
     [TypeLibType(TypeLibTypeFlags.FCanCreate), ComImport, Guid("F4F97D11-3113-4C69-9569-F7B0BA494988"), ClassInterface(ClassInterfaceType.None)]
     public class CBTThumbnailGeneratorClass : IBTThumbnailGenerator, CBTThumbnailGenerator
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void GetThumbnail([In, MarshalAs(UnmanagedType.BStr)] string bstrPath, [In] int lWidth, [In] int lHeight, [MarshalAs(UnmanagedType.Interface), ComAliasName("stdole.IPictureDisp")] out IPictureDisp ppPicture);
+    }
+
+    [ComImport, CoClass(typeof(CPropertySheetExtensionClass)), Guid("000214E9-0000-0000-C000-000000000046")]
+    public interface CPropertySheetExtension : IShellPropSheetExt
+    {
     }
 
     [Guid("9D843851-50AA-46EE-829A-784DEBA4716C")]
@@ -236,5 +283,129 @@ namespace BTMShell
         void BluetoothDeviceChanged([In] object[] psaAddress, [In] int bAdded, [In, MarshalAs(UnmanagedType.BStr)] string bstrGuid);
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void BluetoothFoldersChanged();
+    }
+
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("85EF9722-B2A0-48C3-8A4E-2048CB9CD111"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IBTRunDllHelper
+    {
+        [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void StartVDPPlayer([In] object[] pAddress);
+    }
+
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("32FFBE3B-413C-4051-8683-16D8DCA52272"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IBTSyncHelper
+    {
+        [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void StartPBAPBackup([In, MarshalAs(UnmanagedType.BStr)] string name, [In] object[] RemoteDeviceAddress, [In] byte remoteServiceChannelNumber);
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void StartBackup([In, MarshalAs(UnmanagedType.BStr)] string name, [In] object[] RemoteDeviceAddress, [In] byte remoteServiceChannelNumber);
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void StartRestore([In, MarshalAs(UnmanagedType.BStr)] string name, [In] object[] RemoteDeviceAddress, [In] byte remoteServiceChannelNumber);
+        [DispId(4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void StartPBAPBackupEx([In] object[] RemoteDeviceAddress, [In] byte remoteServiceChannelNumber, [In] byte supportedPbapStorages);
+    }
+
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("CB325A9E-C97C-4076-BD81-5678B0D55A1F"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IBTThumbnailEncoder
+    {
+        [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void ConvertBMPToJPEG([In, MarshalAs(UnmanagedType.Interface), ComAliasName("stdole.IPictureDisp")] IPictureDisp pPicture, [MarshalAs(UnmanagedType.Interface)] out IStream ppStream);
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void ConvertJPEGToBMP([In, MarshalAs(UnmanagedType.Interface)] IStream pStream, [MarshalAs(UnmanagedType.Interface), ComAliasName("stdole.IPictureDisp")] out IPictureDisp ppPicture);
+    }
+
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("12C98A01-B30C-4068-B061-2733603F9939"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IBTThumbnailGenerator
+    {
+        [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetThumbnail([In, MarshalAs(UnmanagedType.BStr)] string bstrPath, [In] int lWidth, [In] int lHeight, [MarshalAs(UnmanagedType.Interface), ComAliasName("stdole.IPictureDisp")] out IPictureDisp ppPicture);
+    }
+
+    [ComImport, Guid("0000000F-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IMoniker
+    {
+    }
+
+    [ComImport, Guid("000214E9-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IShellPropSheetExt
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void AddPages([In, ComAliasName("BTMShell.LONG_PTR")] long pfnAddPage, [In, ComAliasName("BTMShell.LONG_PTR")] long lParam);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void ReplacePage([In] uint uPageID, [In, ComAliasName("BTMShell.LONG_PTR")] long pfnReplaceWith, [In, ComAliasName("BTMShell.LONG_PTR")] long lParam);
+    }
+
+    [ComImport, Guid("0000000C-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IStream
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void RemoteRead(out byte pv, [In] uint cb, out uint pcbRead);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void RemoteWrite([In] ref byte pv, [In] uint cb, out uint pcbWritten);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void RemoteSeek([In] _LARGE_INTEGER dlibMove, [In] uint dwOrigin, out _ULARGE_INTEGER plibNewPosition);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void SetSize([In] _ULARGE_INTEGER libNewSize);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void RemoteCopyTo([In, MarshalAs(UnmanagedType.Interface)] IStream pstm, [In] _ULARGE_INTEGER cb, out _ULARGE_INTEGER pcbRead, out _ULARGE_INTEGER pcbWritten);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Commit([In] uint grfCommitFlags);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Revert();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void LockRegion([In] _ULARGE_INTEGER libOffset, [In] _ULARGE_INTEGER cb, [In] uint dwLockType);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void UnlockRegion([In] _ULARGE_INTEGER libOffset, [In] _ULARGE_INTEGER cb, [In] uint dwLockType);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Stat([Out] out tagSTATSTG pstatstg, [In] uint grfStatFlag);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Clone([Out, MarshalAs(UnmanagedType.Interface)] out IStream ppstm);
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack=8)]
+    public struct _FILETIME
+    {
+        public uint dwLowDateTime;
+        public uint dwHighDateTime;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack=8)]
+    public struct _LARGE_INTEGER
+    {
+        public long QuadPart;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack=8)]
+    public struct _ULARGE_INTEGER
+    {
+        public ulong QuadPart;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack=8)]
+    public struct tagFORMATETC
+    {
+        public ushort cfFormat;
+        [ComConversionLoss]
+        public IntPtr ptd;
+        public uint dwAspect;
+        public int lindex;
+        public uint tymed;
+    }
+
+    [StructLayout(LayoutKind.Sequential, Pack=8)]
+    public struct tagSTATSTG
+    {
+        [MarshalAs(UnmanagedType.LPWStr)]
+        public string pwcsName;
+        public uint type;
+        public _ULARGE_INTEGER cbSize;
+        public _FILETIME mtime;
+        public _FILETIME ctime;
+        public _FILETIME atime;
+        public uint grfMode;
+        public uint grfLocksSupported;
+        public Guid clsid;
+        public uint grfStateBits;
+        public uint reserved;
     }
 }
